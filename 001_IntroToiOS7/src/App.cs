@@ -46,7 +46,7 @@ namespace IntroToiOS7
 			//normal stuff. We basically need to instantiate our controllers
 			//keep this in mind when theres more than 1, because they all become tabs in the end
 			HomeScreenController home = new HomeScreenController();
-			MapScreenController map = new MapScreenController();
+			Maps3D.Maps3DViewController map = new Maps3D.Maps3DViewController();
 			PersonController person = new PersonController();
 			
 			UINavigationController homeNav = new UINavigationController(home);

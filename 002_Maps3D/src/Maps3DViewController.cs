@@ -59,7 +59,7 @@ namespace Maps3D
 			CLLocationCoordinate2D Looking1 = new CLLocationCoordinate2D(Buckhead.Latitude - 0.010000,Buckhead.Longitude - 0.010000);
 				
 			// 500 is the eye altitude in metres above the looked-at coordinate.
-			MKMapCamera mapcam = MKMapCamera.CameraLookingAtCenterCoordinate(Cam1,Looking1,500);
+			MKMapCamera mapcam = MKMapCamera.CameraLookingAtCenterCoordinate(Looking1,Cam1,500);
 			MapIt.Camera = mapcam;			
 
 		}
