@@ -62,9 +62,10 @@ namespace MonoTouch
 		// A presented screen covers the tabs, so only its own buttons can be tapped.
 		static bool Tap (string title)
 		{
-			var button = Tree (Top ().View).OfType<UIButton> ().FirstOrDefault (b => b.Title == title);
+			var top = Top ();
+			var button = Tree (top.View).OfType<UIButton> ().FirstOrDefault (b => b.Title == title);
 			var tabs = Window.RootViewController as UITabBarController;
-			var tab = tabs == null || Top () != Visible () ? -1 : Array.FindIndex (tabs.ViewControllers, c => c.Title == title);
+			var tab = tabs == null || top != Visible () ? -1 : Array.FindIndex (tabs.ViewControllers, c => c.Title == title);
 			if (button != null)
 				button.Tap ();
 			else if (tab >= 0)
