@@ -26,7 +26,7 @@ namespace IntroToiOS7
 
 		public override void AnimateTransition (IUIViewControllerContextTransitioning transitionContext)
 		{
-			var transitionView = transitionContext.ContainerView;
+			var containerView = transitionContext.ContainerView;
 			
 			//var: compiler figures out what the variable is based on the function call
 
@@ -36,11 +36,10 @@ namespace IntroToiOS7
 
 			// This is read before the frame is emptied, so the target keeps full size: for
 			// example, a 320x568 view ends at origin 0,0, 320x568.
-			var beforePhaseRect = destinationController.View.Bounds;
+			var finalFrame = destinationController.View.Bounds;
 			
 			// The incoming view must be in the container before it can show during the transition.
-			transitionView.AddSubview (destinationView);
-			var rect = destinationView.Frame;
+			containerView.AddSubview (destinationView);
 			
 			//the reason this is here is because we want to have or manipulate a starting point and ending point for the animation.
 			//empty is like a init'erfied frame
@@ -48,7 +47,7 @@ namespace IntroToiOS7
 			destinationView.Frame = RectangleF.Empty;
 			
 			//animates the view from the empty frame to its bounds, then completes the transition
-			UIView.Animate (TransitionDuration (transitionContext), () => destinationView.Frame = beforePhaseRect,
+			UIView.Animate (TransitionDuration (transitionContext), () => destinationView.Frame = finalFrame,
 			() => transitionContext.CompleteTransition (true));
 			
 		}

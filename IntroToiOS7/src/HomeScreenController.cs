@@ -14,7 +14,7 @@ namespace IntroToiOS7
 	[Register ("HomeScreenController")]
 	public class HomeScreenController : UIViewController
 	{
-		private UIButton uib;
+		private UIButton button;
 		private SecondScreenViewController Second;
 
 		public HomeScreenController () : base ("HomeScreenController", null)
@@ -35,40 +35,37 @@ namespace IntroToiOS7
 			// Perform any additional setup after loading the view, typically from a nib.
 			Title = "Home";
 			
-			uib = UIButton.FromType(UIButtonType.RoundedRect);
-			uib.SetTitle("2nd Screen", UIControlState.Normal);
+			button = UIButton.FromType(UIButtonType.RoundedRect);
+			button.SetTitle("2nd Screen", UIControlState.Normal);
 			
-			RectangleF rect = this.View.Bounds;
 			// Fixed frame in points: 20 from the left, 100 from the top, 280 wide and 30 high,
 			// whatever the view's bounds are.
-			uib.Frame = new RectangleF(20, 100, 280, 30);
+			button.Frame = new RectangleF(20, 100, 280, 30);
 
-			uib.TouchUpInside += (object sender, EventArgs e) => {
+			button.TouchUpInside += (object sender, EventArgs e) => {
 				// Each tap makes a new second screen and replaces the one held in Second.
 				Second = new SecondScreenViewController();
 				// The custom style makes UIKit ask the transitioning delegate for an animator
 				// instead of using a built-in transition.
 				Second.ModalPresentationStyle = UIModalPresentationStyle.Custom;
-				TransitioningDelegate mod = new TransitioningDelegate();
-				Second.TransitioningDelegate = mod;
+				Second.TransitioningDelegate = new TransitioningDelegate();
 
 				PresentViewController(Second, true, null);
 			};
 			
-			this.View.Add(uib);
+			this.View.Add(button);
 		}
 
 		/// <summary>
 		/// Does the same steps as the button's lambda: new second screen, custom style, new
 		/// delegate, animated presentation.
 		/// </summary>
-		private void b(object sender, EventArgs e)
+		private void PresentSecondScreen(object sender, EventArgs e)
 		{
 			Second = new SecondScreenViewController();
 			Second.ModalPresentationStyle = UIModalPresentationStyle.Custom;
 			
-			TransitioningDelegate mod = new TransitioningDelegate();
-			Second.TransitioningDelegate = mod;
+			Second.TransitioningDelegate = new TransitioningDelegate();
 			
 			PresentViewController(Second, true, null);
 		}
