@@ -9,8 +9,8 @@ namespace Maps3D
 	public class Maps3DViewController : UIViewController
 	{
 
-		MKMapView MapIt;
-		CLLocationManager cllmgr;
+		MKMapView mapView;
+		CLLocationManager locationManager;
 	
 		public Maps3DViewController () : base ("Maps3DViewController", null)
 		{
@@ -26,12 +26,12 @@ namespace Maps3D
 			base.ViewDidLoad ();
 
 			// The map fills the view bounds as they are at load time.
-			MapIt = new MKMapView(View.Bounds);
-			Add (MapIt);
+			mapView = new MKMapView(View.Bounds);
+			Add (mapView);
 
-			cllmgr = new CLLocationManager();
-			cllmgr.LocationsUpdated += HandleLocationsUpdated;
-			cllmgr.StartMonitoringSignificantLocationChanges();
+			locationManager = new CLLocationManager();
+			locationManager.LocationsUpdated += HandleLocationsUpdated;
+			locationManager.StartMonitoringSignificantLocationChanges();
 		}
 
 		void HandleLocationsUpdated(object sender, CLLocationsUpdatedEventArgs e)
@@ -42,25 +42,22 @@ namespace Maps3D
 			// the user's position.
 			Buckhead = new CLLocationCoordinate2D(33.755000,-84.390000);
 			
-			CLLocationCoordinate2D BuckIt = new CLLocationCoordinate2D(Buckhead.Latitude,Buckhead.Longitude);
-			
 			// Stopping here means only the first update drives the map; later changes never
 			// re-centre it.
-			cllmgr.StopMonitoringSignificantLocationChanges();
+			locationManager.StopMonitoringSignificantLocationChanges();
 			
-			MapIt.ShowsUserLocation = true;
-			MapIt.Region = new MKCoordinateRegion(BuckIt,new MKCoordinateSpan(.1,.1));
-			MapIt.ShowsBuildings = true;
-			MapIt.PitchEnabled = true;
+			mapView.ShowsUserLocation = true;
+			mapView.Region = new MKCoordinateRegion(Buckhead,new MKCoordinateSpan(.1,.1));
+			mapView.ShowsBuildings = true;
+			mapView.PitchEnabled = true;
 			
-			CLLocationCoordinate2D Cam1 = new CLLocationCoordinate2D(Buckhead.Latitude, Buckhead.Longitude);
+			CLLocationCoordinate2D eye = new CLLocationCoordinate2D(Buckhead.Latitude, Buckhead.Longitude);
 			// The target sits 0.01 degrees south and west of the eye point, giving an angled view
 			// across downtown.
-			CLLocationCoordinate2D Looking1 = new CLLocationCoordinate2D(Buckhead.Latitude - 0.010000,Buckhead.Longitude - 0.010000);
+			CLLocationCoordinate2D target = new CLLocationCoordinate2D(Buckhead.Latitude - 0.010000,Buckhead.Longitude - 0.010000);
 				
 			// 500 is the eye altitude in metres above the looked-at coordinate.
-			MKMapCamera mapcam = MKMapCamera.CameraLookingAtCenterCoordinate(Looking1,Cam1,500);
-			MapIt.Camera = mapcam;			
+			mapView.Camera = MKMapCamera.CameraLookingAtCenterCoordinate(target,eye,500);			
 
 		}
 
